@@ -97,11 +97,11 @@ namespace System.Windows
         {
             foreach (var attribute in xaml.Attributes())
             {
-                var handled = target.GetType().GetEvent(attribute.Name.LocalName);
+                var eventInfo = target.GetType().GetEvent(attribute.Name.LocalName);
                 if (attribute.Name == X + "Name")
                     ((FrameworkElement)component).Names[attribute.Value] = target;
-                else if (handled != null)
-                    handled.AddEventHandler(target, Delegate.CreateDelegate(handled.EventHandlerType, component, attribute.Value));
+                else if (eventInfo != null)
+                    eventInfo.AddEventHandler(target, Delegate.CreateDelegate(eventInfo.EventHandlerType, component, attribute.Value));
             }
             foreach (var child in xaml.Elements())
             {
