@@ -97,10 +97,9 @@ namespace System.Windows
         {
             foreach (var attribute in xaml.Attributes())
             {
-                var eventInfo = target.GetType().GetEvent(attribute.Name.LocalName);
                 if (attribute.Name == X + "Name")
                     ((FrameworkElement)component).Names[attribute.Value] = target;
-                else if (eventInfo != null)
+                else if (target.GetType().GetEvent(attribute.Name.LocalName) is EventInfo eventInfo)
                     eventInfo.AddEventHandler(target, Delegate.CreateDelegate(eventInfo.EventHandlerType, component, attribute.Value));
             }
             foreach (var child in xaml.Elements())
